@@ -1,0 +1,87 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Swings the slider between its limits, speeding up twice; the fourteenth hit finishes the job.
+/// </summary>
+public class Job4Difficulty : MonoBehaviour
+{
+    private Slider blackSmithSlider;
+    private bool forward;
+    private float incValue;
+    private float timeToCycle = 2;
+    public AudioSource hammerHit;
+    public int successHit = 0;
+    public bool hit = false;
+    public GameObject doorTrigger;
+    public ShopStatus shopScript;
+    public GameObject rewardButton;
+    // Start is called before the first frame update
+    void Start()
+    {
+        doorTrigger = GameObject.FindWithTag("Doorbell");//must be added in the scene
+        shopScript = doorTrigger.GetComponent<ShopStatus>();
+        blackSmithSlider = GetComponent<Slider>();
+        hammerHit.GetComponent<AudioSource>();
+        successHit = 0;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if (hit)
+        {
+            hammerHit.Play();
+            successHit++;
+            hit = false;
+            
+            if (successHit ==3)
+            {
+                // Tested with ==, so each step applies once: sweeps drop from 2 to 1 and later 0.7
+                // seconds.
+                timeToCycle = 1f;
+
+            }
+            if (successHit ==8)
+            {
+                timeToCycle = 0.7f;
+
+            }
+            if(successHit >= 14)
+            {
+               // Destroy waits until the end of the frame, so the counter and button below still
+               // update.
+               Destroy(gameObject);
+               shopScript.jobsFinished ++;
+               rewardButton.SetActive(true);
+
+            }
+            
+        }
+        else
+        {
+            // With maxValue 1 and a 0.7 second cycle the value moves about 1.43 per second.
+            incValue = blackSmithSlider.maxValue / timeToCycle;
+
+            if (forward)
+            {
+                blackSmithSlider.value += incValue * Time.deltaTime;
+
+                // Slider clamps value to its limits, so an overshoot lands exactly on maxValue and
+                // == holds.
+                if (blackSmithSlider.value == blackSmithSlider.maxValue)
+                {
+                    forward = false;
+                }
+            }
+            else
+            {
+                blackSmithSlider.value -= incValue * Time.deltaTime;
+
+                if (blackSmithSlider.value == blackSmithSlider.minValue)
+                {
+                    forward = true;
+                }
+            }
+        }
+    }
+}
