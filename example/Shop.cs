@@ -135,10 +135,11 @@ public class Shop
         // LoadScene unloads the shop; the scene it loads is empty, since scenes are not written.
         if (Host.loadedScene != null) return $"scene {Host.loadedScene} (empty)";
         int hits = forge.successHit;
+        var storeSystem = store.GetComponent<StoreSystem>();
         var shown = new[] { acceptPanel, jobPanel, slider, rewardButton, prompt, menuButtons }.Where(o => o.activeInHierarchy).Select(o => o.name);
         return $"slider {slider.GetComponent<Slider>().value:F2} ({(handleInZone ? "in" : "out of")} zone), hits {hits}, "
             + $"jobs finished {doorbell.GetComponent<ShopStatus>().jobsFinished}, shows: {string.Join(", ", shown)}; "
-            + $"gold \"{store.GetComponent<StoreSystem>().StoreGoldText.text}\" \"{store.GetComponent<StoreSystem>().GameplayStoreGoldText.text}\", "
+            + $"gold \"{storeSystem.StoreGoldText.text}\" \"{storeSystem.GameplayStoreGoldText.text}\", "
             + $"silver \"{silver.GetComponent<TextMesh>().text?.Replace("\n", " ")}\", player {player.transform.position}, "
             + $"camera {camera.transform.position}";
     }

@@ -152,8 +152,10 @@ namespace UnityEngine
         /// </summary>
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
-            position = point + Rotate(position - point, axis.normalized, angle * System.MathF.PI / 180);
-            forward = Rotate(forward, axis.normalized, angle * System.MathF.PI / 180);
+            var k = axis.normalized;
+            float radians = angle * System.MathF.PI / 180;
+            position = point + Rotate(position - point, k, radians);
+            forward = Rotate(forward, k, radians);
         }
 
         static Vector3 Rotate(Vector3 v, Vector3 k, float radians)
